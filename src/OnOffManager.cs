@@ -21,7 +21,7 @@ public class OnOffManager : MonoBehaviour {
     /// IsUp and isChecking act as the two phases of the rocking cycle, so a phase flag being true
     /// means that direction is rotating.
     /// </summary>
-    private bool IsUp = true;
+    private bool IsUp = false;
 
     private bool IsFirstTime = true;
     private bool isChecking = true;

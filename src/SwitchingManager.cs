@@ -19,12 +19,17 @@ public class SwitchingManager : MonoBehaviour
         if (PlayerPositionManager.currentLevel == 0)
         {
         }
+        carSystem.SetActive(true);
+        playerSystem.SetActive(false);
+        joyStick.SetActive(false);
+        CarManager.isDriving = true;
+        showCarBTN();
     }
 
     public void exitCar()
     {
-        hideCarBTN();
         carSystem.SetActive(false);
+        hideCarBTN();
         playerSystem.SetActive(true);
         joyStick.SetActive(true);
         // CarManager.isDriving is set through the type, so every script reading it sees the exit

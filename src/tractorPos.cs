@@ -14,13 +14,13 @@ public class tractorPos : MonoBehaviour
 
     }
     /// <summary>
-    /// SendMessage reports an error if nothing on the Canvas handles enableTractor.
+    /// A person reaching the tractor gets the Canvas's SwitchingManager to enter it.
     /// </summary>
     void OnTriggerEnter(Collider col)
     {
         if (col.GetComponent<Collider>().tag == "Person")
         {
-            GameObject.Find("Canvas").SendMessage("enableTractor");
+            GameObject.Find("Canvas").SendMessage("enterCar");
         }
     }
 }
