@@ -95,7 +95,8 @@ public class UIHandler : MonoBehaviour
     {
         Time.timeScale = 0.0001f;
         LevelNO = PlayerPrefs.GetInt("LevelNo");
-        UnLockedLev = PlayerPrefs.GetInt("UnLocked");
+        // With nothing saved, the first level is unlocked.
+        UnLockedLev = PlayerPrefs.GetInt("UnLocked", 1);
 
         // Each completed level adds 200 coins to the saved total, for example 400 becomes 600.
         Scorevalue = PlayerPrefs.GetInt("CoinScore", 0) + 200;
@@ -105,7 +106,7 @@ public class UIHandler : MonoBehaviour
         // earlier level unlocks nothing. The unlock count is capped at 10.
         if (LevelNO + 1 == UnLockedLev)
         {
-            PlayerPrefs.SetInt("UnLocked", PlayerPrefs.GetInt("UnLocked") + 1);
+            PlayerPrefs.SetInt("UnLocked", PlayerPrefs.GetInt("UnLocked", 1) + 1);
             if (PlayerPrefs.GetInt("UnLocked") > 10)
             {
                 PlayerPrefs.SetInt("UnLocked", 10);
@@ -156,7 +157,7 @@ public class UIHandler : MonoBehaviour
     public void LeveUpButtonPressed()
     {
         LevelNO = PlayerPrefs.GetInt("LevelNo");
-        UnLockedLev = PlayerPrefs.GetInt("UnLocked");
+        UnLockedLev = PlayerPrefs.GetInt("UnLocked", 1);
         // LevUpCheck lets the level number advance only once per scene load, so repeated presses
         // cannot skip levels.
         if (LevUpCheck == true)
