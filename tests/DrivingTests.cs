@@ -102,12 +102,8 @@ public class DrivingTests : SceneTest
         var car = CarPoint();
         Host.Frame();
         Assert.False(car.carEnterBTN.activeSelf);
-        car.gameObject.SendMessage("OnTriggerEnter", Body("Person"));
-        Assert.False(car.carEnterBTN.activeSelf);
-        var player = Body("MyPlayer");
-        car.gameObject.SendMessage("OnTriggerEnter", player);
-        Assert.True(car.carEnterBTN.activeSelf);
-        car.gameObject.SendMessage("OnTriggerExit", player);
+        AssertShowsOnlyFor(car.gameObject, "OnTriggerEnter", "Person", "MyPlayer", car.carEnterBTN);
+        car.gameObject.SendMessage("OnTriggerExit", GameObject.FindWithTag("MyPlayer").GetComponent<Collider>());
         Assert.False(car.carEnterBTN.activeSelf);
 
         CarManager.isDriving = true;
@@ -164,10 +160,7 @@ public class DrivingTests : SceneTest
         var switching = Switching();
         var tractor = Obj("Tractor").AddComponent<tractorPos>();
         Host.Frame();
-        tractor.gameObject.SendMessage("OnTriggerEnter", Body("CAR"));
-        Assert.False(switching.carSystem.activeSelf);
-        tractor.gameObject.SendMessage("OnTriggerEnter", Body("Person"));
-        Assert.True(switching.carSystem.activeSelf);
+        AssertShowsOnlyFor(tractor.gameObject, "OnTriggerEnter", "CAR", "Person", switching.carSystem);
         Assert.False(switching.playerSystem.activeSelf);
         Assert.True(CarManager.isDriving);
         Assert.DoesNotContain(logs, l => l.StartsWith("Error"));
@@ -180,12 +173,8 @@ public class DrivingTests : SceneTest
         machine.JointButton = Obj("JointButton").AddComponent<Button>();
         machine.JointButton.gameObject.SetActive(false);
         Host.Frame();
-        machine.gameObject.SendMessage("OnTriggerEnter", Body("PlayerC"));
-        Assert.False(machine.JointButton.gameObject.activeSelf);
-        var tractor = Body("CAR");
-        machine.gameObject.SendMessage("OnTriggerEnter", tractor);
-        Assert.True(machine.JointButton.gameObject.activeSelf);
-        machine.gameObject.SendMessage("OnTriggerExit", tractor);
+        AssertShowsOnlyFor(machine.gameObject, "OnTriggerEnter", "PlayerC", "CAR", machine.JointButton.gameObject);
+        machine.gameObject.SendMessage("OnTriggerExit", GameObject.FindWithTag("CAR").GetComponent<Collider>());
         Assert.False(machine.JointButton.gameObject.activeSelf);
     }
 
@@ -363,10 +352,7 @@ public class DrivingTests : SceneTest
         paint.PaintPoint = Obj("PaintPoint");
         paint.PaintPoint.SetActive(false);
         Host.Frame();
-        paint.gameObject.SendMessage("OnTriggerStay", Body("PlayerC"));
-        Assert.False(paint.PaintPoint.activeSelf);
-        paint.gameObject.SendMessage("OnTriggerStay", Body("CAR"));
-        Assert.True(paint.PaintPoint.activeSelf);
+        AssertShowsOnlyFor(paint.gameObject, "OnTriggerStay", "PlayerC", "CAR", paint.PaintPoint);
     }
 
     [Fact]

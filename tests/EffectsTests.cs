@@ -51,9 +51,7 @@ public class EffectsTests : SceneTest
         patch.CheckSound2 = Obj("Sound").AddComponent<AudioSource>();
         Host.Frame();
         Assert.False(patch.CheckSound2.gameObject.activeSelf);
-        patch.gameObject.SendMessage("OnTriggerEnter", Body("patch"));
-        Assert.False(patch.CheckSound2.isPlaying);
-        patch.gameObject.SendMessage("OnTriggerEnter", Body("dirt"));
+        AssertShowsOnlyFor(patch.gameObject, "OnTriggerEnter", "patch", "dirt", patch.CheckSound2.gameObject);
         Assert.True(patch.CheckSound2.isPlaying);
     }
 
@@ -64,10 +62,7 @@ public class EffectsTests : SceneTest
         point.Arrow = Obj("Arrow");
         point.Arrow.SetActive(false);
         Host.Frame();
-        point.gameObject.SendMessage("OnTriggerEnter", Body("CAR"));
-        Assert.False(point.Arrow.activeSelf);
-        point.gameObject.SendMessage("OnTriggerEnter", Body("PlayerC"));
-        Assert.True(point.Arrow.activeSelf);
+        AssertShowsOnlyFor(point.gameObject, "OnTriggerEnter", "CAR", "PlayerC", point.Arrow);
     }
 
     [Fact]

@@ -35,6 +35,16 @@ public abstract class SceneTest : IDisposable
     /// <summary>A trigger body with that tag, for the host to hand to OnTrigger messages.</summary>
     protected static Collider Body(string tag) => Obj(tag, tag).AddComponent<BoxCollider>();
 
+    /// <summary>Sends the trigger message with a body of the wrong tag, then of the right one:
+    /// the object shows only after the right one.</summary>
+    protected static void AssertShowsOnlyFor(GameObject receiver, string message, string wrongTag, string rightTag, GameObject shown)
+    {
+        receiver.SendMessage(message, Body(wrongTag));
+        Assert.False(shown.activeSelf);
+        receiver.SendMessage(message, Body(rightTag));
+        Assert.True(shown.activeSelf);
+    }
+
     /// <summary>The level's "Canvas" with UIHandler, its dialogs, score text and a sound, beside
     /// the "winsound" and "failsound" sources.</summary>
     protected static UIHandler Canvas()

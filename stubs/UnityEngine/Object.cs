@@ -257,8 +257,7 @@ namespace UnityEngine
 
     public class HeaderAttribute : Attribute
     {
-        public readonly string header;
-        public HeaderAttribute(string header) { this.header = header; }
+        public HeaderAttribute(string header) { }
     }
 
     public class AddComponentMenu : Attribute
