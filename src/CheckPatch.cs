@@ -43,8 +43,9 @@ public class CheckPatch : MonoBehaviour
 
         if (target.gameObject.tag == "patch")
         {
-            // Each entry starts a new run, and earlier runs are not cancelled. An earlier run can
-            // therefore hide the water while a later run is still within its two seconds.
+            // Each entry cancels the earlier run and starts a new one, so the water shows for two
+            // seconds from the latest entry.
+            StopCoroutine("FinishLineReached");
             StartCoroutine("FinishLineReached");
             Debug.Log("Its WOrking");
 

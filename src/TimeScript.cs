@@ -27,6 +27,8 @@ public class TimeScript : MonoBehaviour
         if (time <= 0)
         {
             Back();
+            // The countdown is over: Back runs once, and its scene load carries on without Update.
+            enabled = false;
         }
     }
 

@@ -22,7 +22,8 @@ public class UIHandler : MonoBehaviour
         GameFailDialogue.SetActive(false);
 
         // SoundOnOff defaults to 0, so Canvas audio stays disabled until the player turns sound
-        // on. When on, every Canvas source takes the saved slider volume.
+        // on. When on, every Canvas source takes the saved slider volume, or 0.5 when none is
+        // saved.
         if (PlayerPrefs.GetInt("SoundOnOff", 0) == 0)
         {
             AudioSource[] audiosources = GameObject.Find("Canvas").GetComponents<AudioSource>();
@@ -37,7 +38,7 @@ public class UIHandler : MonoBehaviour
             for (int i = 0; i < audiosources.Length; i++)
             {
                 audiosources[i].enabled = true;
-                audiosources[i].volume = PlayerPrefs.GetFloat("volumevaluefromslider");
+                audiosources[i].volume = PlayerPrefs.GetFloat("volumevaluefromslider", .5f);
             }
         }
     }

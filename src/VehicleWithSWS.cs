@@ -14,6 +14,7 @@ public class VehicleWithSWS : MonoBehaviour
     private splineMove mSplineMove;
 
     private bool isVehicleStopped;
+    private int blockersInside;
     private float stayTime;
 
     // Start is called before the first frame update
@@ -35,14 +36,15 @@ public class VehicleWithSWS : MonoBehaviour
 
     private void OnTriggerEnter(Collider collider)
     {
-        // The isVehicleStopped flag makes a second blocker leave the vehicle paused without
-        // pausing it again.
-        if (isVehicleStopped == false)
+        // Each blocker inside is counted. The isVehicleStopped flag makes a second blocker leave
+        // the vehicle paused without pausing it again.
+        if (collider.tag == "PlayerC" ||
+            collider.tag == "catch" ||
+            collider.tag == "catch1" ||
+            collider.tag == "VehicleTraffic")
         {
-            if (collider.tag == "PlayerC" ||
-                collider.tag == "catch" ||
-                collider.tag == "catch1" ||
-                collider.tag == "VehicleTraffic")
+            blockersInside++;
+            if (isVehicleStopped == false)
             {
                 isVehicleStopped = true;
                 mSplineMove.Pause(0);
@@ -54,15 +56,17 @@ public class VehicleWithSWS : MonoBehaviour
 
     private void OnTriggerExit(Collider collider)
     {
-        if (isVehicleStopped == true)
+        if (collider.tag == "PlayerC" ||
+             collider.tag == "catch" ||
+             collider.tag == "catch1" ||
+             collider.tag == "VehicleTraffic")
         {
-            if (collider.tag == "PlayerC" ||
-                 collider.tag == "catch" ||
-                 collider.tag == "catch1" ||
-                 collider.tag == "VehicleTraffic")
+            blockersInside--;
+            if (isVehicleStopped == true && blockersInside == 0)
             {
                 isVehicleStopped = false;
-                // Moving resumes only after a random delay of 5 to 15 seconds.
+                // Moving resumes only after the last blocker leaves, and after a random delay of
+                // 5 to 15 seconds.
                 StartCoroutine(VehicleStartAgain());
                 stayTime = 0;
             }
@@ -71,7 +75,7 @@ public class VehicleWithSWS : MonoBehaviour
 
     private void OnTriggerStay(Collider collider)
     {
-        if (isVehicleStopped == false ||
+        if (isVehicleStopped == false &&
             (collider.tag != "PlayerC" &&
              collider.tag != "catch" &&
              collider.tag != "catch1" &&

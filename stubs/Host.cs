@@ -11,6 +11,7 @@ public static class Host
     internal class Routine
     {
         public MonoBehaviour owner;
+        public string method;
         public IEnumerator steps;
         public float until;
         public int frame;
@@ -111,12 +112,15 @@ public static class Host
     }
 
     /// <summary>Runs the coroutine to its first yield at once.</summary>
-    internal static void StartRoutine(MonoBehaviour owner, IEnumerator steps)
+    internal static void StartRoutine(MonoBehaviour owner, IEnumerator steps, string method = null)
     {
-        var r = new Routine { owner = owner, steps = steps };
+        var r = new Routine { owner = owner, steps = steps, method = method };
         routines.Add(r);
         Step(r);
     }
+
+    internal static void StopRoutines(MonoBehaviour owner, string method) =>
+        routines.RemoveAll(r => r.owner == owner && r.method == method);
 
     static bool Ready(Routine r) =>
         r.steps.Current is WaitForSeconds ? Time.time >= r.until :

@@ -430,11 +430,23 @@ public class DrivingTests : SceneTest
         var vehicle = Traffic();
         var wheel = vehicle.wheels[0].GetComponent<Animator>();
         var player = Body("PlayerC");
+        var other = Body("catch");
         vehicle.gameObject.SendMessage("OnTriggerEnter", player);
+        vehicle.gameObject.SendMessage("OnTriggerEnter", other);
         float z = vehicle.transform.position.z;
         Host.Run(1);
         Assert.Equal(z, vehicle.transform.position.z);
         Assert.False(wheel.enabled);
+
+        // The player still blocks after the other leaves, and the ground staying changes nothing.
+        vehicle.gameObject.SendMessage("OnTriggerExit", other);
+        var ground = Body("Untagged");
+        for (int i = 0; i < 800; i++)
+        {
+            vehicle.gameObject.SendMessage("OnTriggerStay", ground);
+            Host.Frame();
+        }
+        Assert.Equal(z, vehicle.transform.position.z);
 
         vehicle.gameObject.SendMessage("OnTriggerExit", player);
         Host.Run(4.9f);

@@ -55,6 +55,7 @@ public class LevelFlowTests : SceneTest
         Host.Frame();
         Assert.False(ui.PauseScreenDialogue.activeSelf || ui.HelpDialogue.activeSelf);
         Assert.True(music.isPlaying);
+        Assert.Equal(0.5f, music.volume);
 
         ui.PauseButtonPressed();
         Assert.True(ui.PauseScreenDialogue.activeSelf);
@@ -287,7 +288,10 @@ public class LevelFlowTests : SceneTest
         still.transform.position = new Vector3(1, 2, 3);
         Host.Frame();
         Assert.Equal(1, Time.timeScale);
+        still.transform.position = Vector3.zero;
+        still.transform.Rotate(0, 0, 90);
         Host.Frame();
         Assert.Equal(2, still.transform.position.y);
+        Assert.Equal(0, still.transform.eulerAngles.z);
     }
 }

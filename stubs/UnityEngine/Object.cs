@@ -232,7 +232,9 @@ namespace UnityEngine
         }
 
         public void StartCoroutine(string methodName) =>
-            StartCoroutine((IEnumerator)Host.Method(GetType(), methodName).Invoke(this, null));
+            Host.StartRoutine(this, (IEnumerator)Host.Method(GetType(), methodName).Invoke(this, null), methodName);
+
+        public void StopCoroutine(string methodName) => Host.StopRoutines(this, methodName);
 
         public void StartCoroutine(IEnumerator routine) => Host.StartRoutine(this, routine);
     }
