@@ -81,7 +81,6 @@ public class VehicleWithSWS : MonoBehaviour
              collider.tag != "catch1" &&
              collider.tag != "VehicleTraffic"))
         {
-            isVehicleStopped = false;
             StartCoroutine(VehicleStartAgain());
         }
         else if (isVehicleStopped == true && collider.tag == "VehicleTraffic")
