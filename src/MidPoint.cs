@@ -26,8 +26,7 @@ public class MidPoint : MonoBehaviour
     /// </summary>
     public Vector3 LerpByDistance(Vector3 A, Vector3 B, float x)
     {
-        Vector3 P = x * Vector3.Normalize(B - A) + A;
-        return P;
+        return x * Vector3.Normalize(B - A) + A;
     }
 
     // Update is called once per frame

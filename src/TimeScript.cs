@@ -45,8 +45,7 @@ public class TimeScript : MonoBehaviour
         PlayerPrefs.SetString("GameOver", "Crashed");
         PlayerPrefs.SetInt("Earning", 0);
 
-        AsyncOperation asyn = SceneManager.LoadSceneAsync("GameOver");
-        yield return asyn;
+        yield return SceneManager.LoadSceneAsync("GameOver");
     }
     public void OnPlyButtonClick()
     {

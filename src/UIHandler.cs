@@ -56,8 +56,7 @@ public class UIHandler : MonoBehaviour
     public void PicButtonPressed()
     {
 
-        CartObjecctsManager mgameManger = GetComponent<CartObjecctsManager>();
-        mgameManger.PicFunction();
+        GetComponent<CartObjecctsManager>().PicFunction();
     }
 
     public void DropButtonPressed()

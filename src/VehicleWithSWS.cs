@@ -98,8 +98,7 @@ public class VehicleWithSWS : MonoBehaviour
 
     IEnumerator VehicleStartAgain()
     {
-        float WaitTimerForStart = Random.Range(5.0f, 15.0f);
-        yield return new WaitForSeconds(WaitTimerForStart);
+        yield return new WaitForSeconds(Random.Range(5.0f, 15.0f));
         // If another blocker stopped the vehicle during the wait, it stays paused.
         if (!isVehicleStopped)
         {

@@ -12,7 +12,7 @@ public class WPSManager : MonoBehaviour
 
     void Start()
     {
-        Target = WPSObj.transform.GetChild(i).transform;
+        Target = WPSObj.transform.GetChild(i);
     }
 
     void Update()
@@ -35,7 +35,7 @@ public class WPSManager : MonoBehaviour
                 i = 0;
             }
 
-            Target = WPSObj.transform.GetChild(i).transform;
+            Target = WPSObj.transform.GetChild(i);
         }
     }
 

@@ -18,7 +18,7 @@ public class tractorPos : MonoBehaviour
     /// </summary>
     void OnTriggerEnter(Collider col)
     {
-        if (col.GetComponent<Collider>().tag == "Person")
+        if (col.tag == "Person")
         {
             GameObject.Find("Canvas").SendMessage("enterCar");
         }
