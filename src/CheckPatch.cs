@@ -51,13 +51,13 @@ public class CheckPatch : MonoBehaviour
 
 
         }
-        // cont blocks re-entry into a dirt zone until abc resets it five seconds later, so the
-        // effect is not restarted midway.
+        // cont blocks re-entry into a dirt zone until HideDirtEffect resets it five seconds later, so
+        // the effect is not restarted midway.
         if (target.gameObject.tag == "dirt" && cont == 0)
         {
             dirtParticles.gameObject.SetActive(true);
             Check1.gameObject.SetActive(true);
-            Invoke("abc", 5f);
+            Invoke("HideDirtEffect", 5f);
             cont++;
         }
 
@@ -85,7 +85,7 @@ public class CheckPatch : MonoBehaviour
     /// <summary>
     /// Called through Invoke by its name, so renaming it requires changing that string too.
     /// </summary>
-    void abc()
+    void HideDirtEffect()
     {
         dirtParticles.gameObject.SetActive(false);
         Check1.gameObject.SetActive(false);

@@ -5,7 +5,7 @@ public class toolcontrol : MonoBehaviour
     bool isbtnup;
     public GameObject tool;
     public GameObject btn;
-    float temp=334;
+    float toolAngle=334;
     public bool isonce;
     // Use this for initialization
     void Start()
@@ -24,8 +24,8 @@ public class toolcontrol : MonoBehaviour
         {
             if (tool.transform.eulerAngles.z < 359&&!isonce)
             {
-                temp+=0.2f;
-                tool.transform.rotation = Quaternion.Euler(359.8f, 231.64f, temp);
+                toolAngle+=0.2f;
+                tool.transform.rotation = Quaternion.Euler(359.8f, 231.64f, toolAngle);
                 if (tool.transform.eulerAngles.z >358)
                 {
                     Debug.Log("inside stop checking distance");

@@ -51,20 +51,18 @@ namespace UnityStandardAssets.Utility
 
             if (!target)
                 return;
-            // wantedHeight starts at the camera's own y, and currentHeight is the goal, which is
-            // target y plus height. The lerp below moves the first toward the second.
             float wantedRotationAngle = target.eulerAngles.y;
 
-            float wantedHeight = transform.position.y;
+            float currentHeight = transform.position.y;
 
             float currentRotationAngle = transform.eulerAngles.y;
-            float currentHeight = target.position.y + height;
+            float wantedHeight = target.position.y + height;
 
             // Damp the rotation around the y-axis
             currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
 
             // Damp the height
-            wantedHeight = Mathf.Lerp(wantedHeight, currentHeight, heightDamping * Time.deltaTime);
+            currentHeight = Mathf.Lerp(currentHeight, wantedHeight, heightDamping * Time.deltaTime);
 
             // Convert the angle into a rotation
             Quaternion currentRotation = Quaternion.Euler(90, currentRotationAngle, 0);
@@ -77,7 +75,7 @@ namespace UnityStandardAssets.Utility
             transform.position -= currentRotation * Vector3.forward * distance;
 
             // Set the height of the camera
-            transform.position = new Vector3(transform.position.x, wantedHeight, transform.position.z);
+            transform.position = new Vector3(transform.position.x, currentHeight, transform.position.z);
 
             transform.rotation = currentRotation;
         }
