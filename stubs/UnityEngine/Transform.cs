@@ -26,7 +26,7 @@ namespace UnityEngine
             set => localRot = _parent == null ? value : Quaternion.Inverse(_parent.rotation) * value;
         }
 
-        public Quaternion localRotation { get => localRot; set => localRot = value; }
+        public Quaternion localRotation => localRot;
         public Vector3 eulerAngles => rotation.eulerAngles;
 
         /// <summary>Setting it keeps the world pose; null unparents.</summary>

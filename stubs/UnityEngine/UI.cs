@@ -25,10 +25,6 @@ namespace UnityEngine.UI
         public float maxValue { get; set; } = 1;
         public float value { get => current; set => current = value < minValue ? minValue : value > maxValue ? maxValue : value; }
 
-        public float normalizedValue
-        {
-            get => maxValue == minValue ? 0 : (value - minValue) / (maxValue - minValue);
-            set => this.value = minValue + (maxValue - minValue) * value;
-        }
+        public float normalizedValue => maxValue == minValue ? 0 : (value - minValue) / (maxValue - minValue);
     }
 }
